@@ -5,6 +5,9 @@ namespace spaceBattle
 {
     public class escrever
     {
+        // The menu's text space, 240 by 320, in character set 0.
+        public escrever(int x, int y, string str) : this(x, y, str, 0, 3) { }
+
         public escrever(int x, int y, string str, int charSet, int tamanho)
         {
             OpenGL.glEnable(OpenGL.GL_TEXTURE_2D);

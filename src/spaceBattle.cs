@@ -911,8 +911,8 @@ namespace spaceBattle
         public override void KeyStateChanged(CsGL.Util.Keyboard.Event e)
         {         
             // Passes the Keys name, e.g. "A" or "Return", and the state text to the view, then
-            // hands the event on to the base class.
-            view.teclaPressionada(((Keys)e.key).ToString(), e.state.ToString());
+            // hands the event on to the base class. Mono names key 13 "Enter", the game "Return".
+            view.teclaPressionada((Keys)e.key == Keys.Return ? "Return" : ((Keys)e.key).ToString(), e.state.ToString());
             base.KeyStateChanged(e);
         }        
     }
