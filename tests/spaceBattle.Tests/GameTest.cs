@@ -49,6 +49,14 @@ namespace spaceBattle.Tests
             for (int i = 0; i < n; i++) motor.draw(view);
         }
 
+        /// <summary>Explodes a ship on its last life and plays on until the explosion has ended.</summary>
+        internal void LoseTheLastLife(nave ship)
+        {
+            ship.vidas = 1;
+            ship.explode();
+            Frames(200);
+        }
+
         /// <summary>Presses and releases keys as the keyboard hands them on, a frame each.</summary>
         internal void Keys(params string[] keys)
         {

@@ -81,9 +81,7 @@ namespace spaceBattle.Tests
             Start();
             Keys("Return", "Return");
             Jogo.Nave.pontuacao = 120;
-            Jogo.Nave.vidas = 1;
-            Jogo.Nave.explode();
-            Frames(200);
+            LoseTheLastLife(Jogo.Nave);
             Assert.True(motor.gameOverBool);
             Assert.True(GameOver.escreverRankingTeclado);
             Keys("A", "B", "Return");

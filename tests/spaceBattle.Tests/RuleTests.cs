@@ -185,14 +185,10 @@ namespace spaceBattle.Tests
             Keys("Return", "Down", "Return");
             Jogo.Nave.pontuacao = 70;
             Jogo.Nave2.pontuacao = 90;
-            Jogo.Nave.vidas = 1;
-            Jogo.Nave.explode();
-            Frames(200);
+            LoseTheLastLife(Jogo.Nave);
             Assert.NotNull(Jogo.Nave2);
             Assert.False(GameOver.escreverRankingTeclado);
-            Jogo.Nave2.vidas = 1;
-            Jogo.Nave2.explode();
-            Frames(200);
+            LoseTheLastLife(Jogo.Nave2);
             Assert.True(motor.gameOverBool);
             Keys("U", "M", "Return");
             Frames(1);
@@ -209,9 +205,7 @@ namespace spaceBattle.Tests
             Start();
             Keys("Return", "Return");
             Jogo.Nave.pontuacao = 10;
-            Jogo.Nave.vidas = 1;
-            Jogo.Nave.explode();
-            Frames(200);
+            LoseTheLastLife(Jogo.Nave);
             Keys("A", "Space", "B", "C", "Back", "D1", "Left");
             Assert.Equal("A B", Get<string>(GameOver, "nome"));
             Assert.False(motor.esquerda1Press);
@@ -225,9 +219,7 @@ namespace spaceBattle.Tests
             Start();
             Keys("Return", "Return");
             Jogo.Nave.pontuacao = 10;
-            Jogo.Nave.vidas = 1;
-            Jogo.Nave.explode();
-            Frames(200);
+            LoseTheLastLife(Jogo.Nave);
             Keys("Space", "Space", "Return");
             Frames(210);
             Assert.Null(Jogo);
