@@ -13,9 +13,9 @@ namespace spaceBattle
         private float tamanhoFinal;
         private float transparencia = 1f;
         /// <summary>
-        /// Each explosion has its own sound engine.
+        /// All explosions share one sound engine.
         /// </summary>
-        private IrrKlang.ISoundEngine som = new IrrKlang.ISoundEngine();
+        private static IrrKlang.ISoundEngine som = new IrrKlang.ISoundEngine();
         private bool somLigado;
 
         public explosao(float posX, float posY, float posZ,float tamanho,bool somLigado)

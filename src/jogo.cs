@@ -133,7 +133,7 @@ namespace spaceBattle
                 Nave.mostraVidas();
                 Nave2.mostraVidas();
                 tiro = Nave.posXTiros();
-                tiro2 = Nave.posXTiros();
+                tiro2 = Nave2.posXTiros();
             }
             else
             {

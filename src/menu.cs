@@ -20,7 +20,7 @@ namespace spaceBattle
         IrrKlang.ISoundEngine som = new IrrKlang.ISoundEngine();
         /// <summary>
         /// posicaoMenu is one index shared by every screen: 0-4 main menu, 5-7 new game, 8-11
-        /// options, 11 on the ranking screen and 13 on the help screen. nrMenu picks which screen
+        /// options, 12 on the ranking screen and 13 on the help screen. nrMenu picks which screen
         /// is drawn and which up/down limits apply, but Enter dispatches on posicaoMenu alone.
         /// </summary>
         int posicaoMenu = 0;
@@ -228,7 +228,7 @@ namespace spaceBattle
                             else if (posicaoMenu == 2)
                             {
                                 nrMenu = 3;
-                                posicaoMenu = 11;
+                                posicaoMenu = 12;
                             }
                             else if (posicaoMenu == 3)
                             {
@@ -284,10 +284,8 @@ namespace spaceBattle
                             }
                             else if (posicaoMenu == 11)
                             {
-                                // Index 11 is also where the ranking screen puts the cursor on
-                                // entry, so Enter on the ranking screen runs this branch too. In
-                                // both cases the cursor returns to "Opcoes" (index 1) on the main
-                                // menu.
+                                // "Voltar" from the options saves them and puts the cursor back
+                                // on "Opcoes" (index 1) on the main menu.
                                 motorJogo.escreverOpcoes();
                                 posicaoMenu = 1;
                                 nrMenu = 0;
@@ -504,7 +502,7 @@ namespace spaceBattle
                     {
                         PosYF = -8.9f;
                     }
-                    else if (posicaoMenu == 11)
+                    else if (posicaoMenu == 11 || posicaoMenu == 12)
                     {
                         PosYF = -10.4f;
                     }

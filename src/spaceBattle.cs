@@ -127,7 +127,7 @@ namespace spaceBattle
                         movingSide = 1;
                         if (rotacaoNave > -30f)
                         {
-                            if (rotacaoNave >= -5f) rotacaoNave -= 2.0f;
+                            if (rotacaoNave >= -5f) rotacaoNave -= 3.0f;
                             else rotacaoNave -= 2.0f;
                         }
                         if (posX > -8f) depX = -0.1f;
@@ -247,7 +247,7 @@ namespace spaceBattle
                     OpenGL.glEnd();
                 }
             }
-            else
+            else if (explodir)
             {
                 // Explosao.draw returning false means the explosion has finished. Only then is the
                 // life taken and the 150-call blink started.
@@ -617,8 +617,10 @@ namespace spaceBattle
                     {
                         if (nome.Length > 0 && nome.Replace(" ", "").Length > 0)
                         {
-                            this.motorJogo.ranking[this.motorJogo.ranking.Length] = this.jogo.Nave.pontuacao;
-                            this.motorJogo.nomeRanking[this.motorJogo.ranking.Length] = nome;
+                            Array.Resize(ref this.motorJogo.ranking, this.motorJogo.ranking.Length + 1);
+                            Array.Resize(ref this.motorJogo.nomeRanking, this.motorJogo.ranking.Length);
+                            this.motorJogo.ranking[this.motorJogo.ranking.Length - 1] = this.jogo.Nave.pontuacao;
+                            this.motorJogo.nomeRanking[this.motorJogo.ranking.Length - 1] = nome;
                             nome = "";
                         }
                         gravarRanking = 2; //so pode escrever no jogador 1
@@ -643,8 +645,10 @@ namespace spaceBattle
                         {
                             if (nome.Length > 0 && nome.Replace(" ", "").Length > 0)
                             {
-                                this.motorJogo.ranking[this.motorJogo.ranking.Length] = this.jogo.Nave2.pontuacao;
-                                this.motorJogo.nomeRanking[this.motorJogo.ranking.Length] = nome;
+                                Array.Resize(ref this.motorJogo.ranking, this.motorJogo.ranking.Length + 1);
+                                Array.Resize(ref this.motorJogo.nomeRanking, this.motorJogo.ranking.Length);
+                                this.motorJogo.ranking[this.motorJogo.ranking.Length - 1] = this.jogo.Nave2.pontuacao;
+                                this.motorJogo.nomeRanking[this.motorJogo.ranking.Length - 1] = nome;
                                 nome = "";
                             }
                             gravarRanking = 0; //ja nao pode ser mais alterado
@@ -671,9 +675,9 @@ namespace spaceBattle
         private float[] posY = new float[20];
         private float[] tamanho = new float[20];
         private float[] velocidade = new float[20];
+        private Random generator = new Random();
         public meteoritos()
         {
-            Random generator = new Random();
             for (int i = 0; i < 20; i++)
             {
                 // Next excludes its upper bound. Sizes are 1 or 2, and speed ranges from 10/99,
@@ -697,7 +701,6 @@ namespace spaceBattle
                 // play.
                 if (posY[i] < -15)
                 {
-                    Random generator = new Random();
                     posY[i] = 15;
                     posX[i] = generator.Next(-80, 80) / 10f;
                 }

@@ -89,9 +89,9 @@ namespace spaceBattle.Tests
             Keys("Return");
             Assert.Equal(new[] { 0, 1 }, new[] { Get<int>(Menu, "nrMenu"), Get<int>(Menu, "posicaoMenu") });
             Keys("Down", "Return", "Down");
-            Assert.Equal(11, Get<int>(Menu, "posicaoMenu"));
+            Assert.Equal(12, Get<int>(Menu, "posicaoMenu"));
             Keys("Return");
-            Assert.Equal(new[] { 0, 1 }, new[] { Get<int>(Menu, "nrMenu"), Get<int>(Menu, "posicaoMenu") });
+            Assert.Equal(new[] { 0, 2 }, new[] { Get<int>(Menu, "nrMenu"), Get<int>(Menu, "posicaoMenu") });
         }
 
         [Fact]
