@@ -14,7 +14,7 @@ namespace spaceBattle
     /// </summary>
     public class OurView : OpenGLControl
     {
-        private motorJogo jogo;
+        private motorJogo motorJogo;
 
         /// <summary>
         /// Main stops its frame loop once this is true.
@@ -42,7 +42,7 @@ namespace spaceBattle
             // 0 to 17, is fixed by the load order there.
             textura = new uint[18];
 
-            jogo = new motorJogo();
+            motorJogo = new motorJogo();
         }
 
         /*
@@ -50,7 +50,7 @@ namespace spaceBattle
          */
         public void teclaPressionada(string tecla, string estado)
         {
-            jogo.teclado(tecla, estado);
+            motorJogo.teclado(tecla, estado);
         }
 
         public override void glDraw()
@@ -60,7 +60,7 @@ namespace spaceBattle
             OpenGL.glClear((uint)OpenGL.GL_COLOR_BUFFER_BIT | 
                            (uint)OpenGL.GL_DEPTH_BUFFER_BIT);
  
-            jogo.draw(this); //desenha as imagens do jogo
+            motorJogo.draw(this); //desenha as imagens do jogo
 
             Time2 = TimerGetTime() / 1000; //Tempo em segundos do timer
 

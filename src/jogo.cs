@@ -94,7 +94,7 @@ namespace spaceBattle
         /// meteors. It returns true once the round is over, either won or lost, and false
         /// otherwise. After true, gameOverBool on the passed engine tells which.
         /// </summary>
-        public bool draw(motorJogo jogo)
+        public bool draw(motorJogo motorJogo)
         {
             // This is tested every frame, so the track restarts when it ends. It also starts if
             // sound is turned on partway through the round.
@@ -575,9 +575,8 @@ namespace spaceBattle
                         fimJogoNave1 = true;
                     if (Nave2 != null)
                         fimJogoNave2 = true;
-                    // Here jogo is the motorJogo passed to draw, not this.motorJogo. A false
-                    // gameOverBool marks the round as won.
-                    jogo.gameOverBool = false;
+                    // A false gameOverBool marks the round as won.
+                    motorJogo.gameOverBool = false;
                     musica.StopAllSounds();
                     // Returning here skips all the collision checks for this frame.
                     return true;
@@ -884,7 +883,7 @@ namespace spaceBattle
                 {
                     fimJogoNave1 = true;
                     musica.StopAllSounds();
-                    jogo.gameOverBool = true;
+                    motorJogo.gameOverBool = true;
                     return true;
                 }
             }
@@ -895,7 +894,7 @@ namespace spaceBattle
                     fimJogoNave1 = true;
                     fimJogoNave2 = true;
                     musica.StopAllSounds();
-                    jogo.gameOverBool = true;
+                    motorJogo.gameOverBool = true;
                     return true;
                 }
             }

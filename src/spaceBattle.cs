@@ -416,12 +416,12 @@ namespace spaceBattle
         public float posX;
         public float posY;
 
-        private motorJogo jogo;
-        public powerUp(float posX, float posY, motorJogo jogo)
+        private motorJogo motorJogo;
+        public powerUp(float posX, float posY, motorJogo motorJogo)
         {
             this.posX = posX;
             this.posY = posY;
-            this.jogo = jogo;
+            this.motorJogo = motorJogo;
         }
         public bool draw(){
             // Falls 0.1 per call. Returns true, drawing nothing, once below -12 so the caller can
@@ -728,7 +728,7 @@ namespace spaceBattle
         private uint textura;
         public tiroInimigo[] tiro = new tiroInimigo[20];
         public bool explodir = false;
-        private motorJogo jogo;
+        private motorJogo motorJogo;
         private explosao explosaoInimigo;        
         public bool choque = false;
         private int choqueTempo = 10;
@@ -737,10 +737,10 @@ namespace spaceBattle
         private Random numero = new Random();
         public int pontuacao;
         public bool powerup = false;
-        public inimigo(float posX, float posY, int numeroRandom, int tipoInimigo, bool powerup, motorJogo jogo)
+        public inimigo(float posX, float posY, int numeroRandom, int tipoInimigo, bool powerup, motorJogo motorJogo)
         {
             this.powerup = powerup;
-            this.jogo = jogo;
+            this.motorJogo = motorJogo;
             this.posX = posX;
             this.posY = posY;
             // A type outside 1 to 4 leaves vida, pontuacao and textura at 0.
@@ -892,7 +892,7 @@ namespace spaceBattle
             if (!explodir)
             {
                 explodir = true;
-                this.explosaoInimigo = new explosao(this.posX, this.posY, -30f, 1.0f, this.jogo.somLigado);
+                this.explosaoInimigo = new explosao(this.posX, this.posY, -30f, 1.0f, this.motorJogo.somLigado);
             }
             else if (!this.explosaoInimigo.draw())
                 return true;

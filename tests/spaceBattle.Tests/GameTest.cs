@@ -36,7 +36,7 @@ namespace spaceBattle.Tests
         internal void Start()
         {
             view = new OurView();
-            motor = Get<motorJogo>(view, "jogo");
+            motor = Get<motorJogo>(view, "motorJogo");
             Menu.mostrarMenu();
         }
 

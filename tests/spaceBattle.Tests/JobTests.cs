@@ -18,7 +18,7 @@ namespace spaceBattle.Tests
                 Assert.True(form.view.Height > form.view.Width);
                 // construirFontes ran in a current context, after the textures were loaded.
                 Assert.Equal(1u, form.view.baseList);
-                menu menu = Get<menu>(Get<motorJogo>(form.view, "jogo"), "Menu");
+                menu menu = Get<menu>(Get<motorJogo>(form.view, "motorJogo"), "Menu");
                 int frames = 0;
                 while (!Get<bool>(menu, "mostraMenu") && frames++ < 1000)
                 {
