@@ -40,7 +40,7 @@ namespace spaceBattle
         /// <summary>
         /// True once the current wave has been spawned, so it is created only once.
         /// </summary>
-        bool nivel = false;
+        bool nivelCriado = false;
         /// <summary>
         /// Shared orbit phase for every enemy in the wave. It is reset to 0 at each new wave.
         /// </summary>
@@ -152,7 +152,7 @@ namespace spaceBattle
             switch (niveis)
             {
                 case 0:
-                    if (!nivel)
+                    if (!nivelCriado)
                     {
                         // Next(40, 400) returns a value from 40 to 399. A new Random is made for
                         // each wave, only when that wave spawns.
@@ -160,7 +160,7 @@ namespace spaceBattle
                         Inimigo[0] = new inimigo(-2.0f, 5.0f, ran.Next(40, 400), 1, false, this.motorJogo);
                         Inimigo[1] = new inimigo(0.0f, 5.0f, ran.Next(40, 400),1, false,this.motorJogo);
                         Inimigo[2] = new inimigo(2.0f, 5.0f, ran.Next(40, 400),1, false,this.motorJogo);
-                        nivel = true;
+                        nivelCriado = true;
                     }
                     // At 0.05 per frame, a full orbit takes about 126 frames (2π / 0.05). In wave
                     // 0 at angulo 0, enemy 0 is drawn at x = -2 + 5 = 3 and y = InimigoPosY + 6. A
@@ -177,7 +177,7 @@ namespace spaceBattle
                         Inimigo[2].draw(2.0f + (float)Math.Cos((double)angulo) * 5.0f, InimigoPosY + 6.0f + (float)Math.Sin((double)angulo) * 2.0f);
                     break;
                 case 1:
-                    if (!nivel)
+                    if (!nivelCriado)
                     {
                         Random ran = new Random();
                         Inimigo[0] = new inimigo(-2.0f, 0.0f, ran.Next(40, 400),1, false,this.motorJogo);
@@ -187,7 +187,7 @@ namespace spaceBattle
                         Inimigo[4] = new inimigo(0.0f, 0.0f, ran.Next(40, 400),1, false,this.motorJogo);
                         Inimigo[5] = new inimigo(2.0f, 0.0f, ran.Next(40, 400),1, false,this.motorJogo);
                         Inimigo[6] = new inimigo(-2.0f, 0.0f, ran.Next(40, 400),1, false,this.motorJogo);
-                        nivel = true;
+                        nivelCriado = true;
                     }
                     angulo += 0.05f;
                     if (Inimigo[0] != null)
@@ -206,7 +206,7 @@ namespace spaceBattle
                         Inimigo[6].draw(4.5f + (float)Math.Cos((double)angulo) * 3.0f, InimigoPosY + 6.5f + (float)Math.Sin((double)angulo) * 2.0f);
                     break;
                 case 2:
-                    if (!nivel)
+                    if (!nivelCriado)
                     {
                         Random ran = new Random();
                         Inimigo[0] = new inimigo(-6.0f, 0.0f, ran.Next(40, 400),1, false,this.motorJogo);
@@ -215,7 +215,7 @@ namespace spaceBattle
                         Inimigo[3] = new inimigo(2.0f, 0.0f, ran.Next(40, 400),1, false,this.motorJogo);
                         Inimigo[4] = new inimigo(4.0f, 0.0f, ran.Next(40, 400),1, false,this.motorJogo);
                         Inimigo[5] = new inimigo(6.0f, 0.0f, ran.Next(40, 400),1, false,this.motorJogo);
-                        nivel = true;
+                        nivelCriado = true;
                     }
                     angulo += 0.05f;
                     // The left three use a negative cosine, so they circle as a mirror image of
@@ -235,7 +235,7 @@ namespace spaceBattle
                         Inimigo[5].draw(6.3f + (float)Math.Cos((double)angulo) * 2.0f, InimigoPosY + 6.0f + (float)Math.Sin((double)angulo) * 2.0f);
                     break;
                 case 3:
-                    if (!nivel)
+                    if (!nivelCriado)
                     {
                         Random ran = new Random();
                         Inimigo[0] = new inimigo(-6.0f, 0.0f, ran.Next(40, 400),1, false,this.motorJogo);
@@ -244,7 +244,7 @@ namespace spaceBattle
                         Inimigo[3] = new inimigo(2.0f, 0.0f, ran.Next(40, 400),1, false,this.motorJogo);
                         Inimigo[4] = new inimigo(4.0f, 0.0f, ran.Next(40, 400),1, true,this.motorJogo);
                         Inimigo[5] = new inimigo(6.0f, 0.0f, ran.Next(40, 400),1, false,this.motorJogo);
-                        nivel = true;
+                        nivelCriado = true;
                     }
                     angulo += 0.05f;
                     if (Inimigo[0] != null)
@@ -261,13 +261,13 @@ namespace spaceBattle
                         Inimigo[5].draw(-5.0f + (float)Math.Cos((double)angulo) * 3.5f, InimigoPosY + 6.0f + (float)Math.Sin((double)angulo) * 2.0f);
                     break;
                 case 4:
-                    if (!nivel)
+                    if (!nivelCriado)
                     {
                         Random ran = new Random();
                         Inimigo[0] = new inimigo(-2.0f, 5.0f, ran.Next(40, 400),1, false,this.motorJogo);
                         Inimigo[1] = new inimigo(0.0f, 5.0f, ran.Next(40, 400),2, false,this.motorJogo);
                         Inimigo[2] = new inimigo(2.0f, 5.0f, ran.Next(40, 400),1, false,this.motorJogo);
-                        nivel = true;
+                        nivelCriado = true;
                     }
                     angulo += 0.05f;
                     if (Inimigo[0] != null)
@@ -278,7 +278,7 @@ namespace spaceBattle
                         Inimigo[2].draw(2.0f + (float)Math.Cos((double)angulo) * 5.0f, InimigoPosY + 6.0f + (float)Math.Sin((double)angulo) * 2.0f);
                     break;
                 case 5:
-                    if (!nivel)
+                    if (!nivelCriado)
                     {
                         Random ran = new Random();
                         Inimigo[0] = new inimigo(-2.0f, 0.0f, ran.Next(40, 400),1, false,this.motorJogo);
@@ -288,7 +288,7 @@ namespace spaceBattle
                         Inimigo[4] = new inimigo(0.0f, 0.0f, ran.Next(40, 400),1, false,this.motorJogo);
                         Inimigo[5] = new inimigo(2.0f, 0.0f, ran.Next(40, 400),2, false,this.motorJogo);
                         Inimigo[6] = new inimigo(-2.0f, 0.0f, ran.Next(40, 400),1, false,this.motorJogo);
-                        nivel = true;
+                        nivelCriado = true;
                     }
                     angulo += 0.05f;
                     if (Inimigo[0] != null)
@@ -307,7 +307,7 @@ namespace spaceBattle
                         Inimigo[6].draw(4.5f + (float)Math.Cos((double)angulo) * 3.0f, InimigoPosY + 6.5f + (float)Math.Sin((double)angulo) * 2.0f);
                     break;
                 case 6:
-                    if (!nivel)
+                    if (!nivelCriado)
                     {
                         Random ran = new Random();
                         Inimigo[0] = new inimigo(-6.0f, 0.0f, ran.Next(40, 400),1, false,this.motorJogo);
@@ -316,7 +316,7 @@ namespace spaceBattle
                         Inimigo[3] = new inimigo(2.0f, 0.0f, ran.Next(40, 400),1, false,this.motorJogo);
                         Inimigo[4] = new inimigo(4.0f, 0.0f, ran.Next(40, 400),2, false,this.motorJogo);
                         Inimigo[5] = new inimigo(6.0f, 0.0f, ran.Next(40, 400),1, false,this.motorJogo);
-                        nivel = true;
+                        nivelCriado = true;
                     }
                     angulo += 0.05f;
                     if (Inimigo[0] != null)
@@ -333,7 +333,7 @@ namespace spaceBattle
                         Inimigo[5].draw(6.3f + (float)Math.Cos((double)angulo) * 2.0f, InimigoPosY + 6.0f + (float)Math.Sin((double)angulo) * 2.0f);
                     break;
                 case 7:
-                    if (!nivel)
+                    if (!nivelCriado)
                     {
                         Random ran = new Random();
                         Inimigo[0] = new inimigo(-6.0f, 0.0f, ran.Next(40, 400),1, false,this.motorJogo);
@@ -342,7 +342,7 @@ namespace spaceBattle
                         Inimigo[3] = new inimigo(2.0f, 0.0f, ran.Next(40, 400),1, false,this.motorJogo);
                         Inimigo[4] = new inimigo(4.0f, 0.0f, ran.Next(40, 400),2, true,this.motorJogo);
                         Inimigo[5] = new inimigo(6.0f, 0.0f, ran.Next(40, 400),1, false,this.motorJogo);
-                        nivel = true;
+                        nivelCriado = true;
                     }
                     angulo += 0.05f;
                     if (Inimigo[0] != null)
@@ -359,13 +359,13 @@ namespace spaceBattle
                         Inimigo[5].draw(-5.0f + (float)Math.Cos((double)angulo) * 3.5f, InimigoPosY + 6.0f + (float)Math.Sin((double)angulo) * 2.0f);
                     break;
                 case 8:
-                    if (!nivel)
+                    if (!nivelCriado)
                     {
                         Random ran = new Random();
                         Inimigo[0] = new inimigo(-2.0f, 5.0f, ran.Next(40, 400),2, false,this.motorJogo);
                         Inimigo[1] = new inimigo(0.0f, 5.0f, ran.Next(40, 400),3, false,this.motorJogo);
                         Inimigo[2] = new inimigo(2.0f, 5.0f, ran.Next(40, 400),2, false,this.motorJogo);
-                        nivel = true;
+                        nivelCriado = true;
                     }
                     angulo += 0.05f;
                     if (Inimigo[0] != null)
@@ -376,7 +376,7 @@ namespace spaceBattle
                         Inimigo[2].draw(2.0f + (float)Math.Cos((double)angulo) * 5.0f, InimigoPosY + 6.0f + (float)Math.Sin((double)angulo) * 2.0f);
                     break;
                 case 9:
-                    if (!nivel)
+                    if (!nivelCriado)
                     {
                         Random ran = new Random();
                         Inimigo[0] = new inimigo(-2.0f, 0.0f, ran.Next(40, 400),2, false,this.motorJogo);
@@ -386,7 +386,7 @@ namespace spaceBattle
                         Inimigo[4] = new inimigo(0.0f, 0.0f, ran.Next(40, 400),2, false,this.motorJogo);
                         Inimigo[5] = new inimigo(2.0f, 0.0f, ran.Next(40, 400),3, false,this.motorJogo);
                         Inimigo[6] = new inimigo(-2.0f, 0.0f, ran.Next(40, 400),2, false,this.motorJogo);
-                        nivel = true;
+                        nivelCriado = true;
                     }
                     angulo += 0.05f;
                     if (Inimigo[0] != null)
@@ -405,7 +405,7 @@ namespace spaceBattle
                         Inimigo[6].draw(4.5f + (float)Math.Cos((double)angulo) * 3.0f, InimigoPosY + 6.5f + (float)Math.Sin((double)angulo) * 2.0f);
                     break;
                 case 10:
-                    if (!nivel)
+                    if (!nivelCriado)
                     {
                         Random ran = new Random();
                         Inimigo[0] = new inimigo(-6.0f, 0.0f, ran.Next(40, 400),2, false,this.motorJogo);
@@ -414,7 +414,7 @@ namespace spaceBattle
                         Inimigo[3] = new inimigo(2.0f, 0.0f, ran.Next(40, 400),2, false,this.motorJogo);
                         Inimigo[4] = new inimigo(4.0f, 0.0f, ran.Next(40, 400),3, false,this.motorJogo);
                         Inimigo[5] = new inimigo(6.0f, 0.0f, ran.Next(40, 400),2, false,this.motorJogo);
-                        nivel = true;
+                        nivelCriado = true;
                     }
                     angulo += 0.05f;
                     if (Inimigo[0] != null)
@@ -431,7 +431,7 @@ namespace spaceBattle
                         Inimigo[5].draw(6.3f + (float)Math.Cos((double)angulo) * 2.0f, InimigoPosY + 6.0f + (float)Math.Sin((double)angulo) * 2.0f);
                     break;
                 case 11:
-                    if (!nivel)
+                    if (!nivelCriado)
                     {
                         Random ran = new Random();
                         Inimigo[0] = new inimigo(-6.0f, 0.0f, ran.Next(40, 400),2, false,this.motorJogo);
@@ -440,7 +440,7 @@ namespace spaceBattle
                         Inimigo[3] = new inimigo(2.0f, 0.0f, ran.Next(40, 400),2, false,this.motorJogo);
                         Inimigo[4] = new inimigo(4.0f, 0.0f, ran.Next(40, 400),3, true,this.motorJogo);
                         Inimigo[5] = new inimigo(6.0f, 0.0f, ran.Next(40, 400),2, false,this.motorJogo);
-                        nivel = true;
+                        nivelCriado = true;
                     }
                     angulo += 0.05f;
                     if (Inimigo[0] != null)
@@ -457,13 +457,13 @@ namespace spaceBattle
                         Inimigo[5].draw(-5.0f + (float)Math.Cos((double)angulo) * 3.5f, InimigoPosY + 6.0f + (float)Math.Sin((double)angulo) * 2.0f);
                     break;
                 case 12:
-                    if (!nivel)
+                    if (!nivelCriado)
                     {
                         Random ran = new Random();
                         Inimigo[0] = new inimigo(-2.0f, 5.0f, ran.Next(40, 400),3, false,this.motorJogo);
                         Inimigo[1] = new inimigo(0.0f, 5.0f, ran.Next(40, 400),4, false,this.motorJogo);
                         Inimigo[2] = new inimigo(2.0f, 5.0f, ran.Next(40, 400),3, false,this.motorJogo);
-                        nivel = true;
+                        nivelCriado = true;
                     }
                     angulo += 0.05f;
                     if (Inimigo[0] != null)
@@ -474,7 +474,7 @@ namespace spaceBattle
                         Inimigo[2].draw(2.0f + (float)Math.Cos((double)angulo) * 5.0f, InimigoPosY + 6.0f + (float)Math.Sin((double)angulo) * 2.0f);
                     break;
                 case 13:
-                    if (!nivel)
+                    if (!nivelCriado)
                     {
                         Random ran = new Random();
                         Inimigo[0] = new inimigo(-2.0f, 0.0f, ran.Next(40, 400),3, false,this.motorJogo);
@@ -484,7 +484,7 @@ namespace spaceBattle
                         Inimigo[4] = new inimigo(0.0f, 0.0f, ran.Next(40, 400),3, false,this.motorJogo);
                         Inimigo[5] = new inimigo(2.0f, 0.0f, ran.Next(40, 400),4, false,this.motorJogo);
                         Inimigo[6] = new inimigo(-2.0f, 0.0f, ran.Next(40, 400),3, false,this.motorJogo);
-                        nivel = true;
+                        nivelCriado = true;
                     }
                     angulo += 0.05f;
                     if (Inimigo[0] != null)
@@ -503,7 +503,7 @@ namespace spaceBattle
                         Inimigo[6].draw(4.5f + (float)Math.Cos((double)angulo) * 3.0f, InimigoPosY + 6.5f + (float)Math.Sin((double)angulo) * 2.0f);
                     break;
                 case 14:
-                    if (!nivel)
+                    if (!nivelCriado)
                     {
                         Random ran = new Random();
                         Inimigo[0] = new inimigo(-6.0f, 0.0f, ran.Next(40, 400),3, false,this.motorJogo);
@@ -512,7 +512,7 @@ namespace spaceBattle
                         Inimigo[3] = new inimigo(2.0f, 0.0f, ran.Next(40, 400),3, false,this.motorJogo);
                         Inimigo[4] = new inimigo(4.0f, 0.0f, ran.Next(40, 400),4, false,this.motorJogo);
                         Inimigo[5] = new inimigo(6.0f, 0.0f, ran.Next(40, 400),3, false,this.motorJogo);
-                        nivel = true;
+                        nivelCriado = true;
                     }
                     angulo += 0.05f;
                     if (Inimigo[0] != null)
@@ -529,7 +529,7 @@ namespace spaceBattle
                         Inimigo[5].draw(6.3f + (float)Math.Cos((double)angulo) * 2.0f, InimigoPosY + 6.0f + (float)Math.Sin((double)angulo) * 2.0f);
                     break;
                 case 15:
-                    if (!nivel)
+                    if (!nivelCriado)
                     {
                         Random ran = new Random();
                         Inimigo[0] = new inimigo(-6.0f, 0.0f, ran.Next(40, 400),3, false,this.motorJogo);
@@ -538,7 +538,7 @@ namespace spaceBattle
                         Inimigo[3] = new inimigo(2.0f, 0.0f, ran.Next(40, 400),3, false,this.motorJogo);
                         Inimigo[4] = new inimigo(4.0f, 0.0f, ran.Next(40, 400),4, true,this.motorJogo);
                         Inimigo[5] = new inimigo(6.0f, 0.0f, ran.Next(40, 400),3, false,this.motorJogo);
-                        nivel = true;
+                        nivelCriado = true;
                     }
                     angulo += 0.05f;
                     if (Inimigo[0] != null)
@@ -556,15 +556,15 @@ namespace spaceBattle
                     break;
 
             }
-            // limpaNivel ends up true while any of the 20 slots still holds an enemy. That
+            // haInimigos ends up true while any of the 20 slots still holds an enemy. That
             // includes enemies that are exploding or are waiting for their shots to clear.
-            bool limpaNivel=false;
+            bool haInimigos=false;
             for (int i = 0; i < 20; i++)
             {
                 if (Inimigo[i] != null)
-                    limpaNivel = true;
+                    haInimigos = true;
             }
-            if (!limpaNivel)
+            if (!haInimigos)
             {
                 // Waves 0 to 15 have layouts below. Values 16 to 19 match no case and spawn
                 // nothing, so they are stepped through one per frame until 20 ends the round as a
@@ -583,10 +583,10 @@ namespace spaceBattle
                 }
                 else
                 {
-                    nivel = false;
-                    // Clearing nivel makes the next case spawn its wave once. Resetting angulo and
-                    // InimigoPosY starts the new formation at phase 0 above the screen, so it
-                    // slides in again.
+                    nivelCriado = false;
+                    // Clearing nivelCriado makes the next case spawn its wave once. Resetting
+                    // angulo and InimigoPosY starts the new formation at phase 0 above the screen,
+                    // so it slides in again.
                     niveis++;
                     angulo = 0.0f;
                     InimigoPosY = 7.0f;
@@ -678,7 +678,7 @@ namespace spaceBattle
                         {
                             if (Inimigo[j].explode())
                             {
-                                bool m = false;
+                                bool temTiros = false;
                                 // The flag is cleared so each enemy drops at most one power-up.
                                 // There is a single power-up field, so a new drop replaces any
                                 // power-up still on screen.
@@ -689,18 +689,18 @@ namespace spaceBattle
                                 }
                                 for (int k = 0; k < 20; k++)
                                 {
-                                    // m becomes true if any of the enemy's twenty shot slots is
-                                    // still in use.
+                                    // temTiros becomes true if any of the enemy's twenty shot
+                                    // slots is still in use.
                                     if (Inimigo[j].tiro[k] != null)
                                     {
-                                        m = true;
+                                        temTiros = true;
                                     }
                                 }
                                 // The enemy keeps its slot while any of its shots still exist.
                                 // Enemy shots are only checked against the ships through their
                                 // owner's slot, so clearing it earlier would make those shots
                                 // vanish from the collision checks.
-                                if (!m)
+                                if (!temTiros)
                                     Inimigo[j].vida = -1.0f;
                             }
                         }

@@ -379,11 +379,11 @@ namespace spaceBattle
             // frees that slot here.
             return this.tiro;
         }
-        public void somDisparar(bool tiro)
+        public void somDisparar(bool tiroSecundario)
         {
             if (this.motorJogo.somLigado)
             {
-                if (tiro)
+                if (tiroSecundario)
                 {
                     // One engine plays both sounds, so the volume is set before every play.
                     som.SoundVolume = 0.5f;
