@@ -57,8 +57,8 @@ namespace spaceBattle
         {
             // Depth is cleared along with colour each frame; under GL_LEQUAL testing, depths left
             // from the last frame would hide the new one.
-            OpenGL.glClear((uint)OpenGL.GL_COLOR_BUFFER_BIT | 
-                           (uint)OpenGL.GL_DEPTH_BUFFER_BIT);
+            OpenGL.glClear(OpenGL.GL_COLOR_BUFFER_BIT |
+                           OpenGL.GL_DEPTH_BUFFER_BIT);
  
             motorJogo.draw(this); //desenha as imagens do jogo
 
@@ -129,7 +129,7 @@ namespace spaceBattle
             float fovY = 45;
             // The division is done in double, so a zero height gives an infinite or NaN aspect
             // instead of throwing.
-            double aspect = (double)size.Width / (double)size.Height;
+            double aspect = (double)size.Width / size.Height;
             float zNear = 0.1f;
             float zFar = 100;
             GLU.gluPerspective(fovY, aspect, zNear, zFar);
@@ -351,7 +351,7 @@ namespace spaceBattle
             OpenGL.GL_BGR, OpenGL.GL_UNSIGNED_BYTE, bitmapData.Scan0);
 
             //** naveInimiga1 **//
-            bitmap = bitmap = Properties.Resources.naveInimiga1;
+            bitmap = Properties.Resources.naveInimiga1;
             bitmap.RotateFlip(RotateFlipType.RotateNoneFlipNone);
             rect = new Rectangle(0, 0, bitmap.Width, bitmap.Height);
             bitmap.MakeTransparent();
@@ -499,7 +499,7 @@ namespace spaceBattle
             0, OpenGL.GL_BGR, OpenGL.GL_UNSIGNED_BYTE, bitmapData.Scan0);
 
             //** naveInimigaChoque **//
-            bitmap = bitmap = Properties.Resources.naveInimigaChoque;
+            bitmap = Properties.Resources.naveInimigaChoque;
             bitmap.RotateFlip(RotateFlipType.RotateNoneFlipNone);
             rect = new Rectangle(0, 0, bitmap.Width, bitmap.Height);
             bitmap.MakeTransparent();
@@ -523,7 +523,7 @@ namespace spaceBattle
             0, OpenGL.GL_BGRA, OpenGL.GL_UNSIGNED_BYTE, bitmapData.Scan0);
 
             //** powerUp **//
-            bitmap = bitmap = Properties.Resources.powerUp;
+            bitmap = Properties.Resources.powerUp;
             bitmap.RotateFlip(RotateFlipType.RotateNoneFlipNone);
             rect = new Rectangle(0, 0, bitmap.Width, bitmap.Height);
             bitmap.MakeTransparent();
@@ -621,9 +621,9 @@ namespace spaceBattle
                 // loop / 16 is integer division, so this is the row of a 16 by 16 glyph grid. For
                 // loop 65, cx = 1/16 = 0.0625 and cy = 4/16 = 0.25, so the cell spans t from
                 // 0.6875 to 0.75.
-                cy = (float)((loop / 16) / 16.0f);				// Y Position Of Current Character
+                cy = (loop / 16) / 16.0f;				// Y Position Of Current Character
 
-                OpenGL.glNewList((uint)((ulong)baseList + (ulong)loop), OpenGL.GL_COMPILE);				// Start Building A List
+                OpenGL.glNewList((uint)(baseList + loop), OpenGL.GL_COMPILE);				// Start Building A List
                 OpenGL.glBegin(OpenGL.GL_QUADS);					// Use A Quad For Each Character
 
                 OpenGL.glTexCoord2f(cx, 1 - cy - 0.0625f);			// Upper Left (Texture Coord)

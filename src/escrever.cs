@@ -15,7 +15,7 @@ namespace spaceBattle
 
             OpenGL.glColor3f(1.0f, 1.0f, 1.0f);
 
-            int screenHeight = 0; ;
+            int screenHeight = 0;
             int screenWidth = 0;
 
             // Any other tamanho leaves both sizes at zero.

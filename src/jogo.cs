@@ -170,11 +170,11 @@ namespace spaceBattle
                     // The middle enemy uses a negative sine, so it moves down while its neighbours
                     // move up.
                     if (Inimigo[0] != null)
-                        Inimigo[0].draw(-2.0f + (float)Math.Cos((double)angulo) * 5.0f, InimigoPosY + 6.0f + (float)Math.Sin((double)angulo) * 2.0f);
+                        Inimigo[0].draw(-2.0f + (float)Math.Cos(angulo) * 5.0f, InimigoPosY + 6.0f + (float)Math.Sin(angulo) * 2.0f);
                     if (Inimigo[1] != null)
-                        Inimigo[1].draw(0.0f + (float)Math.Cos((double)angulo) * 5.0f, InimigoPosY + 6.0f + (float)Math.Sin((double)angulo) * -2.0f);
+                        Inimigo[1].draw(0.0f + (float)Math.Cos(angulo) * 5.0f, InimigoPosY + 6.0f + (float)Math.Sin(angulo) * -2.0f);
                     if (Inimigo[2] != null)
-                        Inimigo[2].draw(2.0f + (float)Math.Cos((double)angulo) * 5.0f, InimigoPosY + 6.0f + (float)Math.Sin((double)angulo) * 2.0f);
+                        Inimigo[2].draw(2.0f + (float)Math.Cos(angulo) * 5.0f, InimigoPosY + 6.0f + (float)Math.Sin(angulo) * 2.0f);
                     break;
                 case 1:
                     if (!nivelCriado)
@@ -191,19 +191,19 @@ namespace spaceBattle
                     }
                     angulo += 0.05f;
                     if (Inimigo[0] != null)
-                        Inimigo[0].draw(-4.5f + (float)Math.Cos((double)angulo) * 3.0f, InimigoPosY + 6.5f + (float)Math.Sin((double)angulo) * 2.0f);
+                        Inimigo[0].draw(-4.5f + (float)Math.Cos(angulo) * 3.0f, InimigoPosY + 6.5f + (float)Math.Sin(angulo) * 2.0f);
                     if (Inimigo[1] != null)
-                        Inimigo[1].draw(-3.0f + (float)Math.Cos((double)angulo) * 3.0f, InimigoPosY + 6.0f + (float)Math.Sin((double)angulo) * 2.0f);
+                        Inimigo[1].draw(-3.0f + (float)Math.Cos(angulo) * 3.0f, InimigoPosY + 6.0f + (float)Math.Sin(angulo) * 2.0f);
                     if (Inimigo[2] != null)
-                        Inimigo[2].draw(-1.5f + (float)Math.Cos((double)angulo) * 3.0f, InimigoPosY + 5.5f + (float)Math.Sin((double)angulo) * 2.0f);
+                        Inimigo[2].draw(-1.5f + (float)Math.Cos(angulo) * 3.0f, InimigoPosY + 5.5f + (float)Math.Sin(angulo) * 2.0f);
                     if (Inimigo[3] != null)
-                        Inimigo[3].draw(0.0f + (float)Math.Cos((double)angulo) * 3.0f, InimigoPosY + 5.0f + (float)Math.Sin((double)angulo) * 2.0f);
+                        Inimigo[3].draw(0.0f + (float)Math.Cos(angulo) * 3.0f, InimigoPosY + 5.0f + (float)Math.Sin(angulo) * 2.0f);
                     if (Inimigo[4] != null)
-                        Inimigo[4].draw(1.5f + (float)Math.Cos((double)angulo) * 3.0f, InimigoPosY + 5.5f + (float)Math.Sin((double)angulo) * 2.0f);
+                        Inimigo[4].draw(1.5f + (float)Math.Cos(angulo) * 3.0f, InimigoPosY + 5.5f + (float)Math.Sin(angulo) * 2.0f);
                     if (Inimigo[5] != null)
-                        Inimigo[5].draw(3.0f + (float)Math.Cos((double)angulo) * 3.0f, InimigoPosY + 6.0f + (float)Math.Sin((double)angulo) * 2.0f);
+                        Inimigo[5].draw(3.0f + (float)Math.Cos(angulo) * 3.0f, InimigoPosY + 6.0f + (float)Math.Sin(angulo) * 2.0f);
                     if (Inimigo[6] != null)
-                        Inimigo[6].draw(4.5f + (float)Math.Cos((double)angulo) * 3.0f, InimigoPosY + 6.5f + (float)Math.Sin((double)angulo) * 2.0f);
+                        Inimigo[6].draw(4.5f + (float)Math.Cos(angulo) * 3.0f, InimigoPosY + 6.5f + (float)Math.Sin(angulo) * 2.0f);
                     break;
                 case 2:
                     if (!nivelCriado)
@@ -222,17 +222,17 @@ namespace spaceBattle
                     // the right three. At angulo 0 the left group sits at x -8.3 to -4.8 and the
                     // right group at 4.8 to 8.3.
                     if (Inimigo[0] != null)
-                        Inimigo[0].draw(-6.3f + (float)Math.Cos((double)angulo) * -2.0f, InimigoPosY + 6.0f + (float)Math.Sin((double)angulo) * 2.0f);
+                        Inimigo[0].draw(-6.3f + (float)Math.Cos(angulo) * -2.0f, InimigoPosY + 6.0f + (float)Math.Sin(angulo) * 2.0f);
                     if (Inimigo[1] != null)
-                        Inimigo[1].draw(-4.5f + (float)Math.Cos((double)angulo) * -2.0f, InimigoPosY + 6.0f + (float)Math.Sin((double)angulo) * 2.0f);
+                        Inimigo[1].draw(-4.5f + (float)Math.Cos(angulo) * -2.0f, InimigoPosY + 6.0f + (float)Math.Sin(angulo) * 2.0f);
                     if (Inimigo[2] != null)
-                        Inimigo[2].draw(-2.8f + (float)Math.Cos((double)angulo) * -2.0f, InimigoPosY + 6.0f + (float)Math.Sin((double)angulo) * 2.0f);
+                        Inimigo[2].draw(-2.8f + (float)Math.Cos(angulo) * -2.0f, InimigoPosY + 6.0f + (float)Math.Sin(angulo) * 2.0f);
                     if (Inimigo[3] != null)
-                        Inimigo[3].draw(2.8f + (float)Math.Cos((double)angulo) * 2.0f, InimigoPosY + 6.0f + (float)Math.Sin((double)angulo) * 2.0f);
+                        Inimigo[3].draw(2.8f + (float)Math.Cos(angulo) * 2.0f, InimigoPosY + 6.0f + (float)Math.Sin(angulo) * 2.0f);
                     if (Inimigo[4] != null)
-                        Inimigo[4].draw(4.5f + (float)Math.Cos((double)angulo) * 2.0f, InimigoPosY + 6.0f + (float)Math.Sin((double)angulo) * 2.0f);
+                        Inimigo[4].draw(4.5f + (float)Math.Cos(angulo) * 2.0f, InimigoPosY + 6.0f + (float)Math.Sin(angulo) * 2.0f);
                     if (Inimigo[5] != null)
-                        Inimigo[5].draw(6.3f + (float)Math.Cos((double)angulo) * 2.0f, InimigoPosY + 6.0f + (float)Math.Sin((double)angulo) * 2.0f);
+                        Inimigo[5].draw(6.3f + (float)Math.Cos(angulo) * 2.0f, InimigoPosY + 6.0f + (float)Math.Sin(angulo) * 2.0f);
                     break;
                 case 3:
                     if (!nivelCriado)
@@ -248,17 +248,17 @@ namespace spaceBattle
                     }
                     angulo += 0.05f;
                     if (Inimigo[0] != null)
-                        Inimigo[0].draw(5.0f + (float)Math.Cos((double)angulo) * 3.5f, InimigoPosY + 6.0f + (float)Math.Sin((double)angulo) * 2.0f);
+                        Inimigo[0].draw(5.0f + (float)Math.Cos(angulo) * 3.5f, InimigoPosY + 6.0f + (float)Math.Sin(angulo) * 2.0f);
                     if (Inimigo[1] != null)
-                        Inimigo[1].draw(3.0f + (float)Math.Cos((double)angulo) * 3.5f, InimigoPosY + 6.0f + (float)Math.Sin((double)angulo) * -2.0f);
+                        Inimigo[1].draw(3.0f + (float)Math.Cos(angulo) * 3.5f, InimigoPosY + 6.0f + (float)Math.Sin(angulo) * -2.0f);
                     if (Inimigo[2] != null)
-                        Inimigo[2].draw(1.0f + (float)Math.Cos((double)angulo) * 3.5f, InimigoPosY + 6.0f + (float)Math.Sin((double)angulo) * 2.0f);
+                        Inimigo[2].draw(1.0f + (float)Math.Cos(angulo) * 3.5f, InimigoPosY + 6.0f + (float)Math.Sin(angulo) * 2.0f);
                     if (Inimigo[3] != null)
-                        Inimigo[3].draw(-1.0f + (float)Math.Cos((double)angulo) * 3.5f, InimigoPosY + 6.0f + (float)Math.Sin((double)angulo) * 2.0f);
+                        Inimigo[3].draw(-1.0f + (float)Math.Cos(angulo) * 3.5f, InimigoPosY + 6.0f + (float)Math.Sin(angulo) * 2.0f);
                     if (Inimigo[4] != null)
-                        Inimigo[4].draw(-3.0f + (float)Math.Cos((double)angulo) * 3.5f, InimigoPosY + 6.0f + (float)Math.Sin((double)angulo) * -2.0f);
+                        Inimigo[4].draw(-3.0f + (float)Math.Cos(angulo) * 3.5f, InimigoPosY + 6.0f + (float)Math.Sin(angulo) * -2.0f);
                     if (Inimigo[5] != null)
-                        Inimigo[5].draw(-5.0f + (float)Math.Cos((double)angulo) * 3.5f, InimigoPosY + 6.0f + (float)Math.Sin((double)angulo) * 2.0f);
+                        Inimigo[5].draw(-5.0f + (float)Math.Cos(angulo) * 3.5f, InimigoPosY + 6.0f + (float)Math.Sin(angulo) * 2.0f);
                     break;
                 case 4:
                     if (!nivelCriado)
@@ -271,11 +271,11 @@ namespace spaceBattle
                     }
                     angulo += 0.05f;
                     if (Inimigo[0] != null)
-                        Inimigo[0].draw(-2.0f + (float)Math.Cos((double)angulo) * 5.0f, InimigoPosY + 6.0f + (float)Math.Sin((double)angulo) * 2.0f);
+                        Inimigo[0].draw(-2.0f + (float)Math.Cos(angulo) * 5.0f, InimigoPosY + 6.0f + (float)Math.Sin(angulo) * 2.0f);
                     if (Inimigo[1] != null)
-                        Inimigo[1].draw(0.0f + (float)Math.Cos((double)angulo) * 5.0f, InimigoPosY + 6.0f + (float)Math.Sin((double)angulo) * -2.0f);
+                        Inimigo[1].draw(0.0f + (float)Math.Cos(angulo) * 5.0f, InimigoPosY + 6.0f + (float)Math.Sin(angulo) * -2.0f);
                     if (Inimigo[2] != null)
-                        Inimigo[2].draw(2.0f + (float)Math.Cos((double)angulo) * 5.0f, InimigoPosY + 6.0f + (float)Math.Sin((double)angulo) * 2.0f);
+                        Inimigo[2].draw(2.0f + (float)Math.Cos(angulo) * 5.0f, InimigoPosY + 6.0f + (float)Math.Sin(angulo) * 2.0f);
                     break;
                 case 5:
                     if (!nivelCriado)
@@ -292,19 +292,19 @@ namespace spaceBattle
                     }
                     angulo += 0.05f;
                     if (Inimigo[0] != null)
-                        Inimigo[0].draw(-4.5f + (float)Math.Cos((double)angulo) * 3.0f, InimigoPosY + 6.5f + (float)Math.Sin((double)angulo) * 2.0f);
+                        Inimigo[0].draw(-4.5f + (float)Math.Cos(angulo) * 3.0f, InimigoPosY + 6.5f + (float)Math.Sin(angulo) * 2.0f);
                     if (Inimigo[1] != null)
-                        Inimigo[1].draw(-3.0f + (float)Math.Cos((double)angulo) * 3.0f, InimigoPosY + 6.0f + (float)Math.Sin((double)angulo) * 2.0f);
+                        Inimigo[1].draw(-3.0f + (float)Math.Cos(angulo) * 3.0f, InimigoPosY + 6.0f + (float)Math.Sin(angulo) * 2.0f);
                     if (Inimigo[2] != null)
-                        Inimigo[2].draw(-1.5f + (float)Math.Cos((double)angulo) * 3.0f, InimigoPosY + 5.5f + (float)Math.Sin((double)angulo) * 2.0f);
+                        Inimigo[2].draw(-1.5f + (float)Math.Cos(angulo) * 3.0f, InimigoPosY + 5.5f + (float)Math.Sin(angulo) * 2.0f);
                     if (Inimigo[3] != null)
-                        Inimigo[3].draw(0.0f + (float)Math.Cos((double)angulo) * 3.0f, InimigoPosY + 5.0f + (float)Math.Sin((double)angulo) * 2.0f);
+                        Inimigo[3].draw(0.0f + (float)Math.Cos(angulo) * 3.0f, InimigoPosY + 5.0f + (float)Math.Sin(angulo) * 2.0f);
                     if (Inimigo[4] != null)
-                        Inimigo[4].draw(1.5f + (float)Math.Cos((double)angulo) * 3.0f, InimigoPosY + 5.5f + (float)Math.Sin((double)angulo) * 2.0f);
+                        Inimigo[4].draw(1.5f + (float)Math.Cos(angulo) * 3.0f, InimigoPosY + 5.5f + (float)Math.Sin(angulo) * 2.0f);
                     if (Inimigo[5] != null)
-                        Inimigo[5].draw(3.0f + (float)Math.Cos((double)angulo) * 3.0f, InimigoPosY + 6.0f + (float)Math.Sin((double)angulo) * 2.0f);
+                        Inimigo[5].draw(3.0f + (float)Math.Cos(angulo) * 3.0f, InimigoPosY + 6.0f + (float)Math.Sin(angulo) * 2.0f);
                     if (Inimigo[6] != null)
-                        Inimigo[6].draw(4.5f + (float)Math.Cos((double)angulo) * 3.0f, InimigoPosY + 6.5f + (float)Math.Sin((double)angulo) * 2.0f);
+                        Inimigo[6].draw(4.5f + (float)Math.Cos(angulo) * 3.0f, InimigoPosY + 6.5f + (float)Math.Sin(angulo) * 2.0f);
                     break;
                 case 6:
                     if (!nivelCriado)
@@ -320,17 +320,17 @@ namespace spaceBattle
                     }
                     angulo += 0.05f;
                     if (Inimigo[0] != null)
-                        Inimigo[0].draw(-6.3f + (float)Math.Cos((double)angulo) * -2.0f, InimigoPosY + 6.0f + (float)Math.Sin((double)angulo) * 2.0f);
+                        Inimigo[0].draw(-6.3f + (float)Math.Cos(angulo) * -2.0f, InimigoPosY + 6.0f + (float)Math.Sin(angulo) * 2.0f);
                     if (Inimigo[1] != null)
-                        Inimigo[1].draw(-4.5f + (float)Math.Cos((double)angulo) * -2.0f, InimigoPosY + 6.0f + (float)Math.Sin((double)angulo) * 2.0f);
+                        Inimigo[1].draw(-4.5f + (float)Math.Cos(angulo) * -2.0f, InimigoPosY + 6.0f + (float)Math.Sin(angulo) * 2.0f);
                     if (Inimigo[2] != null)
-                        Inimigo[2].draw(-2.8f + (float)Math.Cos((double)angulo) * -2.0f, InimigoPosY + 6.0f + (float)Math.Sin((double)angulo) * 2.0f);
+                        Inimigo[2].draw(-2.8f + (float)Math.Cos(angulo) * -2.0f, InimigoPosY + 6.0f + (float)Math.Sin(angulo) * 2.0f);
                     if (Inimigo[3] != null)
-                        Inimigo[3].draw(2.8f + (float)Math.Cos((double)angulo) * 2.0f, InimigoPosY + 6.0f + (float)Math.Sin((double)angulo) * 2.0f);
+                        Inimigo[3].draw(2.8f + (float)Math.Cos(angulo) * 2.0f, InimigoPosY + 6.0f + (float)Math.Sin(angulo) * 2.0f);
                     if (Inimigo[4] != null)
-                        Inimigo[4].draw(4.5f + (float)Math.Cos((double)angulo) * 2.0f, InimigoPosY + 6.0f + (float)Math.Sin((double)angulo) * 2.0f);
+                        Inimigo[4].draw(4.5f + (float)Math.Cos(angulo) * 2.0f, InimigoPosY + 6.0f + (float)Math.Sin(angulo) * 2.0f);
                     if (Inimigo[5] != null)
-                        Inimigo[5].draw(6.3f + (float)Math.Cos((double)angulo) * 2.0f, InimigoPosY + 6.0f + (float)Math.Sin((double)angulo) * 2.0f);
+                        Inimigo[5].draw(6.3f + (float)Math.Cos(angulo) * 2.0f, InimigoPosY + 6.0f + (float)Math.Sin(angulo) * 2.0f);
                     break;
                 case 7:
                     if (!nivelCriado)
@@ -346,17 +346,17 @@ namespace spaceBattle
                     }
                     angulo += 0.05f;
                     if (Inimigo[0] != null)
-                        Inimigo[0].draw(5.0f + (float)Math.Cos((double)angulo) * 3.5f, InimigoPosY + 6.0f + (float)Math.Sin((double)angulo) * 2.0f);
+                        Inimigo[0].draw(5.0f + (float)Math.Cos(angulo) * 3.5f, InimigoPosY + 6.0f + (float)Math.Sin(angulo) * 2.0f);
                     if (Inimigo[1] != null)
-                        Inimigo[1].draw(3.0f + (float)Math.Cos((double)angulo) * 3.5f, InimigoPosY + 6.0f + (float)Math.Sin((double)angulo) * -2.0f);
+                        Inimigo[1].draw(3.0f + (float)Math.Cos(angulo) * 3.5f, InimigoPosY + 6.0f + (float)Math.Sin(angulo) * -2.0f);
                     if (Inimigo[2] != null)
-                        Inimigo[2].draw(1.0f + (float)Math.Cos((double)angulo) * 3.5f, InimigoPosY + 6.0f + (float)Math.Sin((double)angulo) * 2.0f);
+                        Inimigo[2].draw(1.0f + (float)Math.Cos(angulo) * 3.5f, InimigoPosY + 6.0f + (float)Math.Sin(angulo) * 2.0f);
                     if (Inimigo[3] != null)
-                        Inimigo[3].draw(-1.0f + (float)Math.Cos((double)angulo) * 3.5f, InimigoPosY + 6.0f + (float)Math.Sin((double)angulo) * 2.0f);
+                        Inimigo[3].draw(-1.0f + (float)Math.Cos(angulo) * 3.5f, InimigoPosY + 6.0f + (float)Math.Sin(angulo) * 2.0f);
                     if (Inimigo[4] != null)
-                        Inimigo[4].draw(-3.0f + (float)Math.Cos((double)angulo) * 3.5f, InimigoPosY + 6.0f + (float)Math.Sin((double)angulo) * -2.0f);
+                        Inimigo[4].draw(-3.0f + (float)Math.Cos(angulo) * 3.5f, InimigoPosY + 6.0f + (float)Math.Sin(angulo) * -2.0f);
                     if (Inimigo[5] != null)
-                        Inimigo[5].draw(-5.0f + (float)Math.Cos((double)angulo) * 3.5f, InimigoPosY + 6.0f + (float)Math.Sin((double)angulo) * 2.0f);
+                        Inimigo[5].draw(-5.0f + (float)Math.Cos(angulo) * 3.5f, InimigoPosY + 6.0f + (float)Math.Sin(angulo) * 2.0f);
                     break;
                 case 8:
                     if (!nivelCriado)
@@ -369,11 +369,11 @@ namespace spaceBattle
                     }
                     angulo += 0.05f;
                     if (Inimigo[0] != null)
-                        Inimigo[0].draw(-2.0f + (float)Math.Cos((double)angulo) * 5.0f, InimigoPosY + 6.0f + (float)Math.Sin((double)angulo) * 2.0f);
+                        Inimigo[0].draw(-2.0f + (float)Math.Cos(angulo) * 5.0f, InimigoPosY + 6.0f + (float)Math.Sin(angulo) * 2.0f);
                     if (Inimigo[1] != null)
-                        Inimigo[1].draw(0.0f + (float)Math.Cos((double)angulo) * 5.0f, InimigoPosY + 6.0f + (float)Math.Sin((double)angulo) * -2.0f);
+                        Inimigo[1].draw(0.0f + (float)Math.Cos(angulo) * 5.0f, InimigoPosY + 6.0f + (float)Math.Sin(angulo) * -2.0f);
                     if (Inimigo[2] != null)
-                        Inimigo[2].draw(2.0f + (float)Math.Cos((double)angulo) * 5.0f, InimigoPosY + 6.0f + (float)Math.Sin((double)angulo) * 2.0f);
+                        Inimigo[2].draw(2.0f + (float)Math.Cos(angulo) * 5.0f, InimigoPosY + 6.0f + (float)Math.Sin(angulo) * 2.0f);
                     break;
                 case 9:
                     if (!nivelCriado)
@@ -390,19 +390,19 @@ namespace spaceBattle
                     }
                     angulo += 0.05f;
                     if (Inimigo[0] != null)
-                        Inimigo[0].draw(-4.5f + (float)Math.Cos((double)angulo) * 3.0f, InimigoPosY + 6.5f + (float)Math.Sin((double)angulo) * 2.0f);
+                        Inimigo[0].draw(-4.5f + (float)Math.Cos(angulo) * 3.0f, InimigoPosY + 6.5f + (float)Math.Sin(angulo) * 2.0f);
                     if (Inimigo[1] != null)
-                        Inimigo[1].draw(-3.0f + (float)Math.Cos((double)angulo) * 3.0f, InimigoPosY + 6.0f + (float)Math.Sin((double)angulo) * 2.0f);
+                        Inimigo[1].draw(-3.0f + (float)Math.Cos(angulo) * 3.0f, InimigoPosY + 6.0f + (float)Math.Sin(angulo) * 2.0f);
                     if (Inimigo[2] != null)
-                        Inimigo[2].draw(-1.5f + (float)Math.Cos((double)angulo) * 3.0f, InimigoPosY + 5.5f + (float)Math.Sin((double)angulo) * 2.0f);
+                        Inimigo[2].draw(-1.5f + (float)Math.Cos(angulo) * 3.0f, InimigoPosY + 5.5f + (float)Math.Sin(angulo) * 2.0f);
                     if (Inimigo[3] != null)
-                        Inimigo[3].draw(0.0f + (float)Math.Cos((double)angulo) * 3.0f, InimigoPosY + 5.0f + (float)Math.Sin((double)angulo) * 2.0f);
+                        Inimigo[3].draw(0.0f + (float)Math.Cos(angulo) * 3.0f, InimigoPosY + 5.0f + (float)Math.Sin(angulo) * 2.0f);
                     if (Inimigo[4] != null)
-                        Inimigo[4].draw(1.5f + (float)Math.Cos((double)angulo) * 3.0f, InimigoPosY + 5.5f + (float)Math.Sin((double)angulo) * 2.0f);
+                        Inimigo[4].draw(1.5f + (float)Math.Cos(angulo) * 3.0f, InimigoPosY + 5.5f + (float)Math.Sin(angulo) * 2.0f);
                     if (Inimigo[5] != null)
-                        Inimigo[5].draw(3.0f + (float)Math.Cos((double)angulo) * 3.0f, InimigoPosY + 6.0f + (float)Math.Sin((double)angulo) * 2.0f);
+                        Inimigo[5].draw(3.0f + (float)Math.Cos(angulo) * 3.0f, InimigoPosY + 6.0f + (float)Math.Sin(angulo) * 2.0f);
                     if (Inimigo[6] != null)
-                        Inimigo[6].draw(4.5f + (float)Math.Cos((double)angulo) * 3.0f, InimigoPosY + 6.5f + (float)Math.Sin((double)angulo) * 2.0f);
+                        Inimigo[6].draw(4.5f + (float)Math.Cos(angulo) * 3.0f, InimigoPosY + 6.5f + (float)Math.Sin(angulo) * 2.0f);
                     break;
                 case 10:
                     if (!nivelCriado)
@@ -418,17 +418,17 @@ namespace spaceBattle
                     }
                     angulo += 0.05f;
                     if (Inimigo[0] != null)
-                        Inimigo[0].draw(-6.3f + (float)Math.Cos((double)angulo) * -2.0f, InimigoPosY + 6.0f + (float)Math.Sin((double)angulo) * 2.0f);
+                        Inimigo[0].draw(-6.3f + (float)Math.Cos(angulo) * -2.0f, InimigoPosY + 6.0f + (float)Math.Sin(angulo) * 2.0f);
                     if (Inimigo[1] != null)
-                        Inimigo[1].draw(-4.5f + (float)Math.Cos((double)angulo) * -2.0f, InimigoPosY + 6.0f + (float)Math.Sin((double)angulo) * 2.0f);
+                        Inimigo[1].draw(-4.5f + (float)Math.Cos(angulo) * -2.0f, InimigoPosY + 6.0f + (float)Math.Sin(angulo) * 2.0f);
                     if (Inimigo[2] != null)
-                        Inimigo[2].draw(-2.8f + (float)Math.Cos((double)angulo) * -2.0f, InimigoPosY + 6.0f + (float)Math.Sin((double)angulo) * 2.0f);
+                        Inimigo[2].draw(-2.8f + (float)Math.Cos(angulo) * -2.0f, InimigoPosY + 6.0f + (float)Math.Sin(angulo) * 2.0f);
                     if (Inimigo[3] != null)
-                        Inimigo[3].draw(2.8f + (float)Math.Cos((double)angulo) * 2.0f, InimigoPosY + 6.0f + (float)Math.Sin((double)angulo) * 2.0f);
+                        Inimigo[3].draw(2.8f + (float)Math.Cos(angulo) * 2.0f, InimigoPosY + 6.0f + (float)Math.Sin(angulo) * 2.0f);
                     if (Inimigo[4] != null)
-                        Inimigo[4].draw(4.5f + (float)Math.Cos((double)angulo) * 2.0f, InimigoPosY + 6.0f + (float)Math.Sin((double)angulo) * 2.0f);
+                        Inimigo[4].draw(4.5f + (float)Math.Cos(angulo) * 2.0f, InimigoPosY + 6.0f + (float)Math.Sin(angulo) * 2.0f);
                     if (Inimigo[5] != null)
-                        Inimigo[5].draw(6.3f + (float)Math.Cos((double)angulo) * 2.0f, InimigoPosY + 6.0f + (float)Math.Sin((double)angulo) * 2.0f);
+                        Inimigo[5].draw(6.3f + (float)Math.Cos(angulo) * 2.0f, InimigoPosY + 6.0f + (float)Math.Sin(angulo) * 2.0f);
                     break;
                 case 11:
                     if (!nivelCriado)
@@ -444,17 +444,17 @@ namespace spaceBattle
                     }
                     angulo += 0.05f;
                     if (Inimigo[0] != null)
-                        Inimigo[0].draw(5.0f + (float)Math.Cos((double)angulo) * 3.5f, InimigoPosY + 6.0f + (float)Math.Sin((double)angulo) * 2.0f);
+                        Inimigo[0].draw(5.0f + (float)Math.Cos(angulo) * 3.5f, InimigoPosY + 6.0f + (float)Math.Sin(angulo) * 2.0f);
                     if (Inimigo[1] != null)
-                        Inimigo[1].draw(3.0f + (float)Math.Cos((double)angulo) * 3.5f, InimigoPosY + 6.0f + (float)Math.Sin((double)angulo) * -2.0f);
+                        Inimigo[1].draw(3.0f + (float)Math.Cos(angulo) * 3.5f, InimigoPosY + 6.0f + (float)Math.Sin(angulo) * -2.0f);
                     if (Inimigo[2] != null)
-                        Inimigo[2].draw(1.0f + (float)Math.Cos((double)angulo) * 3.5f, InimigoPosY + 6.0f + (float)Math.Sin((double)angulo) * 2.0f);
+                        Inimigo[2].draw(1.0f + (float)Math.Cos(angulo) * 3.5f, InimigoPosY + 6.0f + (float)Math.Sin(angulo) * 2.0f);
                     if (Inimigo[3] != null)
-                        Inimigo[3].draw(-1.0f + (float)Math.Cos((double)angulo) * 3.5f, InimigoPosY + 6.0f + (float)Math.Sin((double)angulo) * 2.0f);
+                        Inimigo[3].draw(-1.0f + (float)Math.Cos(angulo) * 3.5f, InimigoPosY + 6.0f + (float)Math.Sin(angulo) * 2.0f);
                     if (Inimigo[4] != null)
-                        Inimigo[4].draw(-3.0f + (float)Math.Cos((double)angulo) * 3.5f, InimigoPosY + 6.0f + (float)Math.Sin((double)angulo) * -2.0f);
+                        Inimigo[4].draw(-3.0f + (float)Math.Cos(angulo) * 3.5f, InimigoPosY + 6.0f + (float)Math.Sin(angulo) * -2.0f);
                     if (Inimigo[5] != null)
-                        Inimigo[5].draw(-5.0f + (float)Math.Cos((double)angulo) * 3.5f, InimigoPosY + 6.0f + (float)Math.Sin((double)angulo) * 2.0f);
+                        Inimigo[5].draw(-5.0f + (float)Math.Cos(angulo) * 3.5f, InimigoPosY + 6.0f + (float)Math.Sin(angulo) * 2.0f);
                     break;
                 case 12:
                     if (!nivelCriado)
@@ -467,11 +467,11 @@ namespace spaceBattle
                     }
                     angulo += 0.05f;
                     if (Inimigo[0] != null)
-                        Inimigo[0].draw(-2.0f + (float)Math.Cos((double)angulo) * 5.0f, InimigoPosY + 6.0f + (float)Math.Sin((double)angulo) * 2.0f);
+                        Inimigo[0].draw(-2.0f + (float)Math.Cos(angulo) * 5.0f, InimigoPosY + 6.0f + (float)Math.Sin(angulo) * 2.0f);
                     if (Inimigo[1] != null)
-                        Inimigo[1].draw(0.0f + (float)Math.Cos((double)angulo) * 5.0f, InimigoPosY + 6.0f + (float)Math.Sin((double)angulo) * -2.0f);
+                        Inimigo[1].draw(0.0f + (float)Math.Cos(angulo) * 5.0f, InimigoPosY + 6.0f + (float)Math.Sin(angulo) * -2.0f);
                     if (Inimigo[2] != null)
-                        Inimigo[2].draw(2.0f + (float)Math.Cos((double)angulo) * 5.0f, InimigoPosY + 6.0f + (float)Math.Sin((double)angulo) * 2.0f);
+                        Inimigo[2].draw(2.0f + (float)Math.Cos(angulo) * 5.0f, InimigoPosY + 6.0f + (float)Math.Sin(angulo) * 2.0f);
                     break;
                 case 13:
                     if (!nivelCriado)
@@ -488,19 +488,19 @@ namespace spaceBattle
                     }
                     angulo += 0.05f;
                     if (Inimigo[0] != null)
-                        Inimigo[0].draw(-4.5f + (float)Math.Cos((double)angulo) * 3.0f, InimigoPosY + 6.5f + (float)Math.Sin((double)angulo) * 2.0f);
+                        Inimigo[0].draw(-4.5f + (float)Math.Cos(angulo) * 3.0f, InimigoPosY + 6.5f + (float)Math.Sin(angulo) * 2.0f);
                     if (Inimigo[1] != null)
-                        Inimigo[1].draw(-3.0f + (float)Math.Cos((double)angulo) * 3.0f, InimigoPosY + 6.0f + (float)Math.Sin((double)angulo) * 2.0f);
+                        Inimigo[1].draw(-3.0f + (float)Math.Cos(angulo) * 3.0f, InimigoPosY + 6.0f + (float)Math.Sin(angulo) * 2.0f);
                     if (Inimigo[2] != null)
-                        Inimigo[2].draw(-1.5f + (float)Math.Cos((double)angulo) * 3.0f, InimigoPosY + 5.5f + (float)Math.Sin((double)angulo) * 2.0f);
+                        Inimigo[2].draw(-1.5f + (float)Math.Cos(angulo) * 3.0f, InimigoPosY + 5.5f + (float)Math.Sin(angulo) * 2.0f);
                     if (Inimigo[3] != null)
-                        Inimigo[3].draw(0.0f + (float)Math.Cos((double)angulo) * 3.0f, InimigoPosY + 5.0f + (float)Math.Sin((double)angulo) * 2.0f);
+                        Inimigo[3].draw(0.0f + (float)Math.Cos(angulo) * 3.0f, InimigoPosY + 5.0f + (float)Math.Sin(angulo) * 2.0f);
                     if (Inimigo[4] != null)
-                        Inimigo[4].draw(1.5f + (float)Math.Cos((double)angulo) * 3.0f, InimigoPosY + 5.5f + (float)Math.Sin((double)angulo) * 2.0f);
+                        Inimigo[4].draw(1.5f + (float)Math.Cos(angulo) * 3.0f, InimigoPosY + 5.5f + (float)Math.Sin(angulo) * 2.0f);
                     if (Inimigo[5] != null)
-                        Inimigo[5].draw(3.0f + (float)Math.Cos((double)angulo) * 3.0f, InimigoPosY + 6.0f + (float)Math.Sin((double)angulo) * 2.0f);
+                        Inimigo[5].draw(3.0f + (float)Math.Cos(angulo) * 3.0f, InimigoPosY + 6.0f + (float)Math.Sin(angulo) * 2.0f);
                     if (Inimigo[6] != null)
-                        Inimigo[6].draw(4.5f + (float)Math.Cos((double)angulo) * 3.0f, InimigoPosY + 6.5f + (float)Math.Sin((double)angulo) * 2.0f);
+                        Inimigo[6].draw(4.5f + (float)Math.Cos(angulo) * 3.0f, InimigoPosY + 6.5f + (float)Math.Sin(angulo) * 2.0f);
                     break;
                 case 14:
                     if (!nivelCriado)
@@ -516,17 +516,17 @@ namespace spaceBattle
                     }
                     angulo += 0.05f;
                     if (Inimigo[0] != null)
-                        Inimigo[0].draw(-6.3f + (float)Math.Cos((double)angulo) * -2.0f, InimigoPosY + 6.0f + (float)Math.Sin((double)angulo) * 2.0f);
+                        Inimigo[0].draw(-6.3f + (float)Math.Cos(angulo) * -2.0f, InimigoPosY + 6.0f + (float)Math.Sin(angulo) * 2.0f);
                     if (Inimigo[1] != null)
-                        Inimigo[1].draw(-4.5f + (float)Math.Cos((double)angulo) * -2.0f, InimigoPosY + 6.0f + (float)Math.Sin((double)angulo) * 2.0f);
+                        Inimigo[1].draw(-4.5f + (float)Math.Cos(angulo) * -2.0f, InimigoPosY + 6.0f + (float)Math.Sin(angulo) * 2.0f);
                     if (Inimigo[2] != null)
-                        Inimigo[2].draw(-2.8f + (float)Math.Cos((double)angulo) * -2.0f, InimigoPosY + 6.0f + (float)Math.Sin((double)angulo) * 2.0f);
+                        Inimigo[2].draw(-2.8f + (float)Math.Cos(angulo) * -2.0f, InimigoPosY + 6.0f + (float)Math.Sin(angulo) * 2.0f);
                     if (Inimigo[3] != null)
-                        Inimigo[3].draw(2.8f + (float)Math.Cos((double)angulo) * 2.0f, InimigoPosY + 6.0f + (float)Math.Sin((double)angulo) * 2.0f);
+                        Inimigo[3].draw(2.8f + (float)Math.Cos(angulo) * 2.0f, InimigoPosY + 6.0f + (float)Math.Sin(angulo) * 2.0f);
                     if (Inimigo[4] != null)
-                        Inimigo[4].draw(4.5f + (float)Math.Cos((double)angulo) * 2.0f, InimigoPosY + 6.0f + (float)Math.Sin((double)angulo) * 2.0f);
+                        Inimigo[4].draw(4.5f + (float)Math.Cos(angulo) * 2.0f, InimigoPosY + 6.0f + (float)Math.Sin(angulo) * 2.0f);
                     if (Inimigo[5] != null)
-                        Inimigo[5].draw(6.3f + (float)Math.Cos((double)angulo) * 2.0f, InimigoPosY + 6.0f + (float)Math.Sin((double)angulo) * 2.0f);
+                        Inimigo[5].draw(6.3f + (float)Math.Cos(angulo) * 2.0f, InimigoPosY + 6.0f + (float)Math.Sin(angulo) * 2.0f);
                     break;
                 case 15:
                     if (!nivelCriado)
@@ -542,17 +542,17 @@ namespace spaceBattle
                     }
                     angulo += 0.05f;
                     if (Inimigo[0] != null)
-                        Inimigo[0].draw(5.0f + (float)Math.Cos((double)angulo) * 3.5f, InimigoPosY + 6.0f + (float)Math.Sin((double)angulo) * 2.0f);
+                        Inimigo[0].draw(5.0f + (float)Math.Cos(angulo) * 3.5f, InimigoPosY + 6.0f + (float)Math.Sin(angulo) * 2.0f);
                     if (Inimigo[1] != null)
-                        Inimigo[1].draw(3.0f + (float)Math.Cos((double)angulo) * 3.5f, InimigoPosY + 6.0f + (float)Math.Sin((double)angulo) * -2.0f);
+                        Inimigo[1].draw(3.0f + (float)Math.Cos(angulo) * 3.5f, InimigoPosY + 6.0f + (float)Math.Sin(angulo) * -2.0f);
                     if (Inimigo[2] != null)
-                        Inimigo[2].draw(1.0f + (float)Math.Cos((double)angulo) * 3.5f, InimigoPosY + 6.0f + (float)Math.Sin((double)angulo) * 2.0f);
+                        Inimigo[2].draw(1.0f + (float)Math.Cos(angulo) * 3.5f, InimigoPosY + 6.0f + (float)Math.Sin(angulo) * 2.0f);
                     if (Inimigo[3] != null)
-                        Inimigo[3].draw(-1.0f + (float)Math.Cos((double)angulo) * 3.5f, InimigoPosY + 6.0f + (float)Math.Sin((double)angulo) * 2.0f);
+                        Inimigo[3].draw(-1.0f + (float)Math.Cos(angulo) * 3.5f, InimigoPosY + 6.0f + (float)Math.Sin(angulo) * 2.0f);
                     if (Inimigo[4] != null)
-                        Inimigo[4].draw(-3.0f + (float)Math.Cos((double)angulo) * 3.5f, InimigoPosY + 6.0f + (float)Math.Sin((double)angulo) * -2.0f);
+                        Inimigo[4].draw(-3.0f + (float)Math.Cos(angulo) * 3.5f, InimigoPosY + 6.0f + (float)Math.Sin(angulo) * -2.0f);
                     if (Inimigo[5] != null)
-                        Inimigo[5].draw(-5.0f + (float)Math.Cos((double)angulo) * 3.5f, InimigoPosY + 6.0f + (float)Math.Sin((double)angulo) * 2.0f);
+                        Inimigo[5].draw(-5.0f + (float)Math.Cos(angulo) * 3.5f, InimigoPosY + 6.0f + (float)Math.Sin(angulo) * 2.0f);
                     break;
 
             }

@@ -241,21 +241,21 @@ namespace spaceBattle
                 // escreverOpcoes writes them: cima, baixo, esquerda, direita, disparar. Children
                 // are read by position and the id attributes are ignored. A file with fewer
                 // elements throws here.
-                this.cima1 = nodes[0].ChildNodes[0].InnerText.ToString();
-                this.baixo1 = nodes[0].ChildNodes[1].InnerText.ToString();
-                this.esquerda1 = nodes[0].ChildNodes[2].InnerText.ToString();
-                this.direita1 = nodes[0].ChildNodes[3].InnerText.ToString();
-                this.disparar1 = nodes[0].ChildNodes[4].InnerText.ToString();
-                this.cima2 = nodes[1].ChildNodes[0].InnerText.ToString();
-                this.baixo2 = nodes[1].ChildNodes[1].InnerText.ToString();
-                this.esquerda2 = nodes[1].ChildNodes[2].InnerText.ToString();
-                this.direita2 = nodes[1].ChildNodes[3].InnerText.ToString();
-                this.disparar2 = nodes[1].ChildNodes[4].InnerText.ToString();
+                this.cima1 = nodes[0].ChildNodes[0].InnerText;
+                this.baixo1 = nodes[0].ChildNodes[1].InnerText;
+                this.esquerda1 = nodes[0].ChildNodes[2].InnerText;
+                this.direita1 = nodes[0].ChildNodes[3].InnerText;
+                this.disparar1 = nodes[0].ChildNodes[4].InnerText;
+                this.cima2 = nodes[1].ChildNodes[0].InnerText;
+                this.baixo2 = nodes[1].ChildNodes[1].InnerText;
+                this.esquerda2 = nodes[1].ChildNodes[2].InnerText;
+                this.direita2 = nodes[1].ChildNodes[3].InnerText;
+                this.disparar2 = nodes[1].ChildNodes[4].InnerText;
                
                 // Ler som de opcao
                 nodes = doc.GetElementsByTagName("som");
                 // Matches the text bool.ToString() produces; any other text turns sound off.
-                if(nodes[0].ChildNodes[0].InnerText.ToString() == "True")
+                if(nodes[0].ChildNodes[0].InnerText == "True")
                     this.somLigado = true;
                 else
                     this.somLigado = false;
@@ -402,7 +402,7 @@ namespace spaceBattle
                             // writes them in. Points that are not numeric make Convert.ToInt32
                             // throw.
                             this.ranking[i] = Convert.ToInt32(nodes[i].ChildNodes[1].InnerText);
-                            this.nomeRanking[i] = nodes[i].ChildNodes[0].InnerText.ToString();
+                            this.nomeRanking[i] = nodes[i].ChildNodes[0].InnerText;
                         }
                     }
 
