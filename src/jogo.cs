@@ -132,14 +132,14 @@ namespace spaceBattle
                 Nave2.draw(3);
                 Nave.mostraVidas();
                 Nave2.mostraVidas();
-                tiro = Nave.posXTiros();
-                tiro2 = Nave2.posXTiros();
+                tiro = Nave.obterTiros();
+                tiro2 = Nave2.obterTiros();
             }
             else
             {
                 Nave.draw(2);
                 Nave.mostraVidas();
-                tiro = Nave.posXTiros();
+                tiro = Nave.obterTiros();
             }
             // The formation slides down from an offset of 7 by 0.05 per frame, taking about 140
             // frames. The float steps can stop it slightly below 0 rather than at 0 exactly.

@@ -373,7 +373,7 @@ namespace spaceBattle
          * Quando sai do ecrã pode-se voltar a disparar
          */
 
-        public tiro[] posXTiros()
+        public tiro[] obterTiros()
         {
             // Returns the ship's own array, not a copy. Setting an entry to null in the caller
             // frees that slot here.
@@ -733,11 +733,11 @@ namespace spaceBattle
         public bool choque = false;
         private int choqueTempo = 10;
         private uint texturaTemp = 0;
-        private int numeroRandom;
+        private int esperaTiro;
         private Random numero = new Random();
         public int pontuacao;
         public bool powerup = false;
-        public inimigo(float posX, float posY, int numeroRandom, int tipoInimigo, bool powerup, motorJogo motorJogo)
+        public inimigo(float posX, float posY, int esperaTiro, int tipoInimigo, bool powerup, motorJogo motorJogo)
         {
             this.powerup = powerup;
             this.motorJogo = motorJogo;
@@ -755,28 +755,28 @@ namespace spaceBattle
             if (this.tipoInimigo == 1)
             {
                 this.vida = 2f;                
-                this.numeroRandom = numeroRandom;
+                this.esperaTiro = esperaTiro;
                 this.textura = 9;
                 this.pontuacao = 10;
             }
             if (this.tipoInimigo == 2)
             {
                 this.vida = 3f;
-                this.numeroRandom = numeroRandom;
+                this.esperaTiro = esperaTiro;
                 this.textura = 10;
                 this.pontuacao = 20;
             }
             if (this.tipoInimigo == 3)
             {
                 this.vida = 4f;                
-                this.numeroRandom = numeroRandom;
+                this.esperaTiro = esperaTiro;
                 this.textura = 11;
                 this.pontuacao = 30;
             }
             if (this.tipoInimigo == 4)
             {
                 this.vida = 5f;                
-                this.numeroRandom = numeroRandom;
+                this.esperaTiro = esperaTiro;
                 this.textura = 12;
                 this.pontuacao = 50;
             }
@@ -840,36 +840,36 @@ namespace spaceBattle
                 this.explode();
             }
 
-            // numeroRandom counts calls until the next shot. When it hits 0, the first free slot
+            // esperaTiro counts calls until the next shot. When it hits 0, the first free slot
             // fires and the count rises by a random gap: type 1 waits 40 to 399 calls, type 4
             // waits 10 to 99. This gives at most one shot per call.
-            this.numeroRandom--; //randoms shots
+            this.esperaTiro--; //randoms shots
             for (int i = 0; i < 20; i++)
             {
                 // Only a living enemy fires new shots. Shots already fired keep moving and
                 // drawing.
                 if (this.vida > 0)
                 {
-                    if (this.tiro[i] == null && numeroRandom == 0)
+                    if (this.tiro[i] == null && esperaTiro == 0)
                     {
                         if (tipoInimigo == 1)
                         {
-                            numeroRandom += numero.Next(40,400);                                                        
+                            esperaTiro += numero.Next(40,400);                                                        
                             dep = 0.2f;
                         }
                         if (tipoInimigo == 2)
                         {                            
-                            numeroRandom += numero.Next(30, 300);                            
+                            esperaTiro += numero.Next(30, 300);                            
                             dep = 0.3f;
                         }
                         if (tipoInimigo == 3)
                         {
-                            numeroRandom += numero.Next(20, 200);                            
+                            esperaTiro += numero.Next(20, 200);                            
                             dep = 0.35f;
                         }
                         if (tipoInimigo == 4)
                         {
-                            numeroRandom += numero.Next(10, 100);         
+                            esperaTiro += numero.Next(10, 100);         
                             dep = 0.5f;
                         }
                         tiro[i] = new tiroInimigo(4, this.posX, this.posY, dep);
